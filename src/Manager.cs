@@ -13,6 +13,7 @@ public class Manager : MonoBehaviour
         this.lab = new Labyrinth();
         this.rob = FindObjectOfType<Robot>();
         lab.instantiate();
+        lab.instantiateMaze();
         this.goals = new bool[4];
         this.lab.floodFill();
         printLabirynth();
@@ -67,10 +68,10 @@ public class Manager : MonoBehaviour
             CancelInvoke();
         }
         else{
-            // The robot moves first, then walls are read at the new cell and the fill is redone.
-            // Each step therefore uses the walls recorded up to the previous tick.
-            updateRobotPosition();
+            // Walls are read at the current cell and the fill is redone before the robot moves, so
+            // each step uses the walls around the cell it leaves.
             updateLabiryinth();
+            updateRobotPosition();
         }
     }
 
