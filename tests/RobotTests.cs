@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -14,7 +15,7 @@ public class RobotTests
         string[] lines = new string[17];
         for(int i = 0; i < 17; i++){
             string cells = i % 2 == 1 ? "    " : (edges && i % 16 == 0) ? "+---" : "+   ";
-            lines[i] = string.Concat(System.Linq.Enumerable.Repeat(cells, 8)) + cells[0];
+            lines[i] = string.Concat(Enumerable.Repeat(cells, 8)) + cells[0];
             if(edges && i % 2 == 1){
                 lines[i] = "|" + lines[i].Substring(1, 31) + "|";
             }
@@ -71,15 +72,16 @@ public class RobotTests
         play(0.02f, out _);
 
         GameObject board = Player.objects.Find(gameObject => gameObject.name == "Game Board");
-        HashSet<(float, float, float)> cubes = new HashSet<(float, float, float)>();
-        foreach(GameObject cube in Player.objects.FindAll(gameObject => gameObject.name == "Cube(Clone)")){
+        List<GameObject> cubes = Player.objects.FindAll(gameObject => gameObject.name == "Cube(Clone)");
+        HashSet<(float, float, float)> places = new HashSet<(float, float, float)>();
+        foreach(GameObject cube in cubes){
             Assert.Same(board.transform, cube.transform.parent);
-            cubes.Add((cube.transform.position.x, cube.transform.position.y, cube.transform.position.z));
+            places.Add((cube.transform.position.x, cube.transform.position.y, cube.transform.position.z));
         }
-        Assert.Equal(64, Player.objects.FindAll(gameObject => gameObject.name == "Cube(Clone)").Count);
+        Assert.Equal(64, cubes.Count);
         for(int x = 0; x < 8; x++){
             for(int y = 0; y < 8; y++){
-                Assert.Contains((x, y, 0f), cubes);
+                Assert.Contains((x, y, 0f), places);
             }
         }
     }
