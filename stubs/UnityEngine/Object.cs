@@ -22,12 +22,6 @@ namespace UnityEngine
         {
             GameObject copy = new GameObject(original.name + "(Clone)");
             copy.transform.position = position;
-            foreach(Component component in original.components){
-                Component clone = (Component) component.MemberwiseClone();
-                clone.gameObject = copy;
-                clone.started = false;
-                copy.components.Add(clone);
-            }
             return copy;
         }
     }
