@@ -55,8 +55,9 @@ public class Robot : MonoBehaviour
     // Funcao que movimenta o robo em uma direcao passada
     public void moveTowards(int x, int y){
         // z is kept, so movement stays in the board plane. translate then advances velocity units
-        // every 0.2 s.
+        // every 0.2 s. A move still under way is cancelled first, so its invoke doesn't stack.
         this.destiny = new Vector3(x, y, transform.position.z);
+        CancelInvoke();
         InvokeRepeating("translate", 0.2f, 0.2f);
     }
 

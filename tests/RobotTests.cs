@@ -98,7 +98,11 @@ public class RobotTests
     public void MoveTowardsGlidesToTheCellAndStops(){
         Scene.Load(drawing(true));
         Player.objects.RemoveAll(gameObject => gameObject.name == "Manager");
+        // A second call before arrival must not make the robot faster
         robot.moveTowards(2, 0);
+        robot.moveTowards(2, 0);
+        play(0.2f, out _);
+        Assert.Equal(1f, robot.transform.position.x);
         play(10, out float played);
 
         Assert.True(robot.transform.position == new Vector3(2, 0, -1));
