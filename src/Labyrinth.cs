@@ -34,10 +34,8 @@ public class Labyrinth : MonoBehaviour
     public void instantiateMaze(){
         GameObject cubePrefab = Resources.Load<GameObject>("Cube");
 
-        GameObject gameObject = new GameObject();
-        gameObject.name = "Game Board";
-
-        GameObject gameBoard = gameObject;
+        GameObject gameBoard = new GameObject();
+        gameBoard.name = "Game Board";
 
         for(int j = 0; j < SIZE; j++){
             for(int i = 0; i < SIZE; i++){
