@@ -24,7 +24,7 @@ public class Labyrinth : MonoBehaviour
             for(int j = 0; j < SIZE; j++){
                 this.arrayBoard[i, j] = -1;
 
-                // Cria uma nova c√©lula pra cada posicao da array do labirinto
+                // Cria uma nova célula pra cada posicao da array do labirinto
                 listOfCells.Add(new Cell(i, j));
             }
         }
