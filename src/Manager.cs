@@ -86,20 +86,20 @@ public class Manager : MonoBehaviour
 
         // A sensed wall is mirrored onto the neighbour only when the wall exists and that
         // neighbour lies on the grid.
-        if(walls[2] == true && (robotY + 1 < lab.getSize())){
-            updateAdjacentCell(2, robotX, robotY, walls);
+        if(walls[(int) Cell.wall.UP] == true && (robotY + 1 < lab.getSize())){
+            updateAdjacentCell((int) Cell.wall.UP, robotX, robotY, walls);
         }
 
-        if(walls[3] == true && (robotY - 1 >= 0)){
-            updateAdjacentCell(3, robotX, robotY, walls);
+        if(walls[(int) Cell.wall.DOWN] == true && (robotY - 1 >= 0)){
+            updateAdjacentCell((int) Cell.wall.DOWN, robotX, robotY, walls);
         }
 
-        if(walls[0] == true && (robotX + 1 < lab.getSize())){
-            updateAdjacentCell(0, robotX, robotY, walls);
+        if(walls[(int) Cell.wall.RIGHT] == true && (robotX + 1 < lab.getSize())){
+            updateAdjacentCell((int) Cell.wall.RIGHT, robotX, robotY, walls);
         }
 
-        if(walls[1] == true && (robotX - 1 >= 0)){
-            updateAdjacentCell(1, robotX, robotY, walls);
+        if(walls[(int) Cell.wall.LEFT] == true && (robotX - 1 >= 0)){
+            updateAdjacentCell((int) Cell.wall.LEFT, robotX, robotY, walls);
         }
 
         this.lab.floodFill();
@@ -160,26 +160,26 @@ public class Manager : MonoBehaviour
     // Funcao que atualiza as celulas a partir de qual parede foi captada
     private void updateAdjacentCell(int identifier, int x, int y, bool[] walls){
         // identifier is a readWalls index, and the neighbour gets the opposite side. For example,
-        // a wall above (2) becomes DOWN on the cell at y + 1.
+        // a wall above (UP) becomes DOWN on the cell at y + 1.
         int row = x;
         int column = y;
 
         int wallDirection = -1;
         
         switch(identifier){
-            case 2: 
+            case (int) Cell.wall.UP: 
                 column = y + 1;
                 wallDirection = (int) Cell.wall.DOWN;
             break;
-            case 0: 
+            case (int) Cell.wall.RIGHT: 
                 row = x + 1;
                 wallDirection = (int) Cell.wall.LEFT;
             break;
-            case 3: 
+            case (int) Cell.wall.DOWN: 
                 column = y - 1;
                 wallDirection = (int) Cell.wall.UP;
             break;
-            case 1: 
+            case (int) Cell.wall.LEFT: 
                 row = x - 1;
                 wallDirection = (int) Cell.wall.RIGHT;
             break;

@@ -31,22 +31,22 @@ public class Robot : MonoBehaviour
 
         if (Physics.Raycast(transform.position, transform.up, out hit, maxDistance)){
             Debug.Log("Forward hit");
-            wall[2] = true;
+            wall[(int) Cell.wall.UP] = true;
         }
 
         if (Physics.Raycast(transform.position, transform.right, out hit, maxDistance)){
             Debug.Log("Right hit");
-            wall[0] = true;
+            wall[(int) Cell.wall.RIGHT] = true;
         }
 
         if (Physics.Raycast(transform.position, -transform.right, out hit, maxDistance)){
             Debug.Log("Left hit");
-            wall[1] = true;
+            wall[(int) Cell.wall.LEFT] = true;
         }
 
         if (Physics.Raycast(transform.position, -transform.up, out hit, maxDistance)){
             Debug.Log("Down hit");
-            wall[3] = true;
+            wall[(int) Cell.wall.DOWN] = true;
         }
 
         return wall;
